@@ -57,6 +57,7 @@ namespace DeviceManager.WPF
             catch
             {
                 MessageBox.Show("An error occured starting your application. Please download te latest version or contact your service provider. Application will now exit!", "Startup failure", MessageBoxButton.OK, MessageBoxImage.Error);
+                Current.Shutdown();
             }
         }
 
