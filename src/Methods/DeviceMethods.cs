@@ -80,7 +80,7 @@ namespace DeviceManager.WPF.Methods
             data[240] = Convert.ToByte(setupTableData.SerialNo1);
             data[241] = Convert.ToByte(setupTableData.SerialNo2);
             data[242] = Convert.ToByte(setupTableData.SerialNo3);
-            data[1793] = Convert.ToByte(setupTableData.failSafeValue + 2);
+            data[1793] = Convert.ToByte(setupTableData.failSafeValue);
 
             return data;
 

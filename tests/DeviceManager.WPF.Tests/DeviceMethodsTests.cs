@@ -36,7 +36,7 @@ namespace DeviceManager.WPF.Tests
             Assert.Equal(0xfb, data[0]);
             Assert.Equal(0x11, data[1]);
             Assert.Equal(0x11, data[1792]);
-            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 10 }, new[] { data[5], data[14], data[64], data[103],
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, new[] { data[5], data[14], data[64], data[103],
                 data[240], data[241], data[242], data[1793] });
 
             table.EntireFileData = new byte[] { 0x22 };
