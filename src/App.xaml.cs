@@ -42,12 +42,12 @@ namespace DeviceManager.WPF
                     return;
                 }
 
-                // The handler has to be in place before ConfiurationChecks runs, because that
+                // The handler has to be in place before ConfigurationChecks runs, because that
                 // method uses TuningLibrary types that may only be loadable from embedded
                 // resources.
                 AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(OnResolveAssembly);
 
-                if (ConfiurationChecks() == false)
+                if (ConfigurationChecks() == false)
                 {
                     MessageBox.Show("An error occured starting your application. Please download te latest version or contact your service provider. Application will now exit!", "Startup failure", MessageBoxButton.OK, MessageBoxImage.Error);
                     Current.Shutdown();
@@ -61,7 +61,7 @@ namespace DeviceManager.WPF
             }
         }
 
-        public bool ConfiurationChecks()
+        public bool ConfigurationChecks()
         {
             bool success = true;
             try
