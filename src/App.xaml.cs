@@ -67,20 +67,20 @@ namespace DeviceManager.WPF
             try
             {
                 //Create the config file if it does not aleady exist
-                string _BaseDirectory = AppDomain.CurrentDomain.BaseDirectory + "\\" + AppDomain.CurrentDomain.FriendlyName + ".config";
+                string configFilePath = AppDomain.CurrentDomain.BaseDirectory + "\\" + AppDomain.CurrentDomain.FriendlyName + ".config";
 
                 // The built-in copy is written only when no file exists, so an existing settings
                 // file is never overwritten.
-                if (File.Exists(_BaseDirectory) == false)
+                if (File.Exists(configFilePath) == false)
                 {
                     Assembly _assembly = Assembly.GetExecutingAssembly();
 
-                    String[] s = _assembly.GetManifestResourceNames();
-                    Stream stream = _assembly.GetManifestResourceStream(Array.FindAll<string>(s, delegate (string ss) { return ss.Contains("DeviceManager.WPF.exe.config"); })[0]);
+                    String[] resourceNames = _assembly.GetManifestResourceNames();
+                    Stream stream = _assembly.GetManifestResourceStream(Array.FindAll<string>(resourceNames, delegate (string resourceName) { return resourceName.Contains("DeviceManager.WPF.exe.config"); })[0]);
 
                     if (stream != null)
                     {
-                        using (FileStream fs = new FileStream(_BaseDirectory, FileMode.Create, FileAccess.Write))
+                        using (FileStream fs = new FileStream(configFilePath, FileMode.Create, FileAccess.Write))
                         {
                             stream.CopyTo(fs);
                         }
@@ -90,7 +90,7 @@ namespace DeviceManager.WPF
 
                 // This is checked again because no file is written when the resource stream is
                 // null.
-                if (File.Exists(_BaseDirectory) == false)
+                if (File.Exists(configFilePath) == false)
                 {
                     throw new Exception("Configuration file missing!");
                 }
@@ -124,13 +124,13 @@ namespace DeviceManager.WPF
                 Assembly current_assembly = Assembly.GetExecutingAssembly();
 
                 //Get the name
-                String embeded_dll = args.Name.Substring(0, args.Name.IndexOf(",")) + ".dll";
+                String embeddedDll = args.Name.Substring(0, args.Name.IndexOf(",")) + ".dll";
                 String[] nestedAssemblies = current_assembly.GetManifestResourceNames();
 
                 String resource = null;
                 for (int i = 0; i <= nestedAssemblies.Length - 1; i++)
                 {
-                    if (nestedAssemblies[i].EndsWith(embeded_dll))
+                    if (nestedAssemblies[i].EndsWith(embeddedDll))
                     {
                         resource = nestedAssemblies[i];
                         break;
